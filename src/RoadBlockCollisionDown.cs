@@ -1,0 +1,66 @@
+using System;
+using UnityEngine;
+
+
+[Serializable]
+public class RoadBlockCollisionDown : MonoBehaviour
+{
+	public GameObject times;
+
+	public Transform main;
+
+	public RoadBlockCollisionDown()
+	{
+	}
+
+	public virtual void Start()
+	{
+		main = GameObject.Find("Main").transform;
+		// Values 0–3 pass, a 4 in 10 chance of a Times bonus 0.5 above.
+		if (UnityEngine.Random.Range(0, 10) <= 3)
+		{
+			var timesInstance = UnityEngine.Object.Instantiate(times);
+			GameObject obj = (GameObject) timesInstance;
+			float y = transform.position.y + 0.5f;
+			Vector3 position6 = obj.transform.position;
+			position6.y = y;
+			obj.transform.position = position6;
+			float x = transform.position.x;
+			Vector3 position7 = obj.transform.position;
+			position7.x = x;
+			obj.transform.position = position7;
+			float z = transform.position.z;
+			Vector3 position8 = obj.transform.position;
+			position8.z = z;
+			obj.transform.position = position8;
+		}
+		// Checked here as well as in Update, so a block that starts behind Main is removed before
+		// its first frame.
+		if (!(transform.position.z > main.transform.position.z - 50))
+		{
+			UnityEngine.Object.Destroy(gameObject);
+		}
+	}
+
+	public virtual void Update()
+	{
+		if (!(transform.position.z > main.transform.position.z - 50))
+		{
+			UnityEngine.Object.Destroy(gameObject);
+		}
+	}
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		// Only crouching avoids the fall here.
+		if (other.tag == "Player" && !Boy.isCrouch)
+		{
+			GameObject.Find("Boy").SendMessage("Fall", SendMessageOptions.DontRequireReceiver);
+			UnityEngine.Object.Destroy(GameObject.Find("MainShadow"));
+		}
+		if (other.tag == "VehicleDetector" && tag == "RoadBlock")
+		{
+			other.transform.parent.SendMessage("Lane", SendMessageOptions.DontRequireReceiver);
+		}
+	}
+}

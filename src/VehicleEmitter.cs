@@ -1,0 +1,41 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+
+[Serializable]
+public class VehicleEmitter : MonoBehaviour
+{
+	public GameObject[] vehicles;
+
+	public int intervalMin;
+
+	public int intervalMax;
+
+	public VehicleEmitter()
+	{
+		intervalMin = 2;
+		intervalMax = 4;
+	}
+
+	public virtual IEnumerator Start()
+	{
+		// The integer Range excludes the max, so with the defaults the wait is 2 or 3 seconds.
+		yield return new WaitForSeconds((float)UnityEngine.Random.Range(intervalMin, intervalMax));
+		Emitter();
+	}
+
+	public virtual void Emitter()
+	{
+		bool canEmitt = true;
+		if (GameController.canEmitt == canEmitt)
+		{
+			// Index 0–3, so vehicles needs at least four entries.
+			var vehicleInstance = UnityEngine.Object.Instantiate(vehicles[UnityEngine.Random.Range(0, 4)]);
+			GameObject obj = (GameObject) vehicleInstance;
+			obj.transform.position = transform.position;
+		}
+		// Runs even when emission is off, so the loop keeps polling.
+		StartCoroutine_Auto(Start());
+	}
+}
