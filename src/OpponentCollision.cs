@@ -13,8 +13,8 @@ public class OpponentCollision : MonoBehaviour
 	{
 		if (other.tag == "Player")
 		{
-			// Sends Fall to Bike, not Boy. Without a receiver, nothing happens.
-			GameObject.Find("Bike").SendMessage("Fall", SendMessageOptions.DontRequireReceiver);
+			// Sends Fall to Boy, whose Boy script receives it.
+			GameObject.Find("Boy").SendMessage("Fall", SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }

@@ -260,6 +260,20 @@ public class JobTests
 	}
 
 	[Fact]
+	public void OpponentTouchingTheBoyMakesHimFall()
+	{
+		GameObject opponent = Road.Put("Opponent", 10, 0);
+		opponent.AddComponent<OpponentCollision>();
+		Road.Box(opponent, 1, 1, 1);
+		Road.Box(Road.Put("Box", 10, 0), 1, 1, 1);
+		Run(0.1f);
+		Assert.True(GameController.canEmitt);
+		opponent.transform.position = new Vector3(0, 0, 0);
+		Run(0.1f);
+		Assert.False(GameController.canEmitt);
+	}
+
+	[Fact]
 	public void GasCanTouchedByTheBoyMovesTheGaugeOnceAndGoes()
 	{
 		Thing("GetGas", 0, 0);
