@@ -22,7 +22,7 @@ public class ObjectMove : MonoBehaviour
 	public virtual void Update()
 	{
 		// Moves toward -z at 20 units per second.
-		float z = transform.position.z - (float)speed * UnityEngine.Time.deltaTime;
+		float z = transform.position.z - speed * UnityEngine.Time.deltaTime;
 		Vector3 position = transform.position;
 		position.z = z;
 		transform.position = position;

@@ -21,7 +21,7 @@ public class VehicleEmitter : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		// The integer Range excludes the max, so with the defaults the wait is 2 or 3 seconds.
-		yield return new WaitForSeconds((float)UnityEngine.Random.Range(intervalMin, intervalMax));
+		yield return new WaitForSeconds(UnityEngine.Random.Range(intervalMin, intervalMax));
 		Emitter();
 	}
 

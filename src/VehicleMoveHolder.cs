@@ -33,7 +33,7 @@ public class VehicleMoveHolder : MonoBehaviour
 		// Left lane: moves toward -z and may only turn left.
 		if (!(transform.position.x > -1.8f))
 		{
-			float z = transform.position.z - (float)speed * UnityEngine.Time.deltaTime;
+			float z = transform.position.z - speed * UnityEngine.Time.deltaTime;
 			Vector3 position = transform.position;
 			position.z = z;
 			transform.position = position;
@@ -45,7 +45,7 @@ public class VehicleMoveHolder : MonoBehaviour
 			// Middle band: moves toward -z and may only turn right.
 			if (!(transform.position.x > 2.5f))
 			{
-				float z2 = transform.position.z - (float)speed * UnityEngine.Time.deltaTime;
+				float z2 = transform.position.z - speed * UnityEngine.Time.deltaTime;
 				Vector3 position2 = transform.position;
 				position2.z = z2;
 				transform.position = position2;
@@ -57,7 +57,7 @@ public class VehicleMoveHolder : MonoBehaviour
 		// unchanged.
 		if (!(transform.position.x < 2.7f))
 		{
-			float z3 = transform.position.z + (float)speed * UnityEngine.Time.deltaTime;
+			float z3 = transform.position.z + speed * UnityEngine.Time.deltaTime;
 			Vector3 position3 = transform.position;
 			position3.z = z3;
 			transform.position = position3;
@@ -72,13 +72,13 @@ public class VehicleMoveHolder : MonoBehaviour
 		// may fire in the same frame.
 		if (UnityEngine.Random.Range(0, 100) <= 2 && canTurnRight == flag && !canTurnLeft)
 		{
-			animation.Play(((UnityEngine.Object)turnRight).name);
+			animation.Play(turnRight.name);
 			canTurnRight = false;
 			canTurnLeft = true;
 		}
 		if (UnityEngine.Random.Range(0, 100) <= 2 && canTurnLeft == flag && !canTurnRight)
 		{
-			animation.Play(((UnityEngine.Object)turnLeft).name);
+			animation.Play(turnLeft.name);
 			canTurnRight = true;
 			canTurnLeft = false;
 		}

@@ -53,7 +53,7 @@ public class VehicleMovements : MonoBehaviour
 			// Drifts toward +x at turnSpeed until past Lane02's x.
 			if (!(transform.position.x > lane02.transform.position.x))
 			{
-				float x = transform.position.x + (float)turnSpeed * UnityEngine.Time.deltaTime;
+				float x = transform.position.x + turnSpeed * UnityEngine.Time.deltaTime;
 				Vector3 position = transform.position;
 				position.x = x;
 				transform.position = position;
@@ -63,7 +63,7 @@ public class VehicleMovements : MonoBehaviour
 		{
 			if (!(transform.position.x < lane01.transform.position.x))
 			{
-				float x2 = transform.position.x - (float)turnSpeed * UnityEngine.Time.deltaTime;
+				float x2 = transform.position.x - turnSpeed * UnityEngine.Time.deltaTime;
 				Vector3 position2 = transform.position;
 				position2.x = x2;
 				transform.position = position2;
@@ -82,12 +82,12 @@ public class VehicleMovements : MonoBehaviour
 		if (lane == 1)
 		{
 			lane = 2;
-			animation.Play(((UnityEngine.Object)turnLeft).name);
+			animation.Play(turnLeft.name);
 		}
 		else if (lane == 2)
 		{
 			lane = 1;
-			animation.Play(((UnityEngine.Object)turnRight).name);
+			animation.Play(turnRight.name);
 		}
 	}
 }
