@@ -40,24 +40,20 @@ public class EmitterHolder : MonoBehaviour
 		int xRange = UnityEngine.Random.Range(1, 3);
 		if (xRange == 1)
 		{
-			float x = -2.05f;
 			Vector3 position = transform.position;
-			position.x = x;
+			position.x = -2.05f;
 			transform.position = position;
-			int y = 0;
 			Quaternion rotation = transform.rotation;
-			rotation.y = y;
+			rotation.y = 0;
 			transform.rotation = rotation;
 		}
 		if (xRange == 2)
 		{
-			float z = 1.27f;
 			Vector3 position2 = transform.position;
-			position2.x = z;
+			position2.x = 1.27f;
 			transform.position = position2;
-			int y2 = 0;
 			Quaternion rotation2 = transform.rotation;
-			rotation2.y = y2;
+			rotation2.y = 0;
 			transform.rotation = rotation2;
 		}
 		yield return new WaitForSeconds(0.5f);

@@ -25,8 +25,7 @@ public class RoadBlockCollision : MonoBehaviour
 			// nothing.
 			if (UnityEngine.Random.Range(0, 10) <= 2)
 			{
-				var magnetInstance = UnityEngine.Object.Instantiate(magnet);
-				GameObject obj2 = (GameObject) magnetInstance;
+				GameObject obj2 = (GameObject) UnityEngine.Object.Instantiate(magnet);
 				// The bonus floats 2 units above the block, at its x and z.
 				float y = transform.position.y + 2;
 				Vector3 position21 = obj2.transform.position;
@@ -43,8 +42,7 @@ public class RoadBlockCollision : MonoBehaviour
 			}
 			else
 			{
-				var timesInstance = UnityEngine.Object.Instantiate(times);
-				GameObject obj = (GameObject) timesInstance;
+				GameObject obj = (GameObject) UnityEngine.Object.Instantiate(times);
 				float y2 = transform.position.y + 2;
 				Vector3 position24 = obj.transform.position;
 				position24.y = y2;

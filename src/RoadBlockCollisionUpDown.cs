@@ -19,8 +19,7 @@ public class RoadBlockCollisionUpDown : MonoBehaviour
 		// Values 0–3 pass, a 4 in 10 chance of a Times bonus 0.5 above.
 		if (UnityEngine.Random.Range(0, 10) <= 3)
 		{
-			var timesInstance = UnityEngine.Object.Instantiate(times);
-			GameObject obj = (GameObject) timesInstance;
+			GameObject obj = (GameObject) UnityEngine.Object.Instantiate(times);
 			float y = transform.position.y + 0.5f;
 			Vector3 position6 = obj.transform.position;
 			position6.y = y;

@@ -27,12 +27,10 @@ public class VehicleEmitter : MonoBehaviour
 
 	public virtual void Emitter()
 	{
-		bool canEmitt = true;
-		if (GameController.canEmitt == canEmitt)
+		if (GameController.canEmitt)
 		{
 			// Index 0–3, so vehicles needs at least four entries.
-			var vehicleInstance = UnityEngine.Object.Instantiate(vehicles[UnityEngine.Random.Range(0, 4)]);
-			GameObject obj = (GameObject) vehicleInstance;
+			GameObject obj = (GameObject) UnityEngine.Object.Instantiate(vehicles[UnityEngine.Random.Range(0, 4)]);
 			obj.transform.position = transform.position;
 		}
 		// Runs even when emission is off, so the loop keeps polling.

@@ -29,7 +29,6 @@ public class VehicleMoveHolder : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Left lane: moves toward -z and may only turn left.
 		if (!(transform.position.x > -1.8f))
 		{
@@ -70,13 +69,13 @@ public class VehicleMoveHolder : MonoBehaviour
 		}
 		// Values 0–2 of 0–99 give a 3% chance per frame. A right turn enables a left turn, which
 		// may fire in the same frame.
-		if (UnityEngine.Random.Range(0, 100) <= 2 && canTurnRight == flag && !canTurnLeft)
+		if (UnityEngine.Random.Range(0, 100) <= 2 && canTurnRight && !canTurnLeft)
 		{
 			animation.Play(turnRight.name);
 			canTurnRight = false;
 			canTurnLeft = true;
 		}
-		if (UnityEngine.Random.Range(0, 100) <= 2 && canTurnLeft == flag && !canTurnRight)
+		if (UnityEngine.Random.Range(0, 100) <= 2 && canTurnLeft && !canTurnRight)
 		{
 			animation.Play(turnLeft.name);
 			canTurnRight = true;
