@@ -7,9 +7,9 @@ using Xunit;
 // The scene, Boy's and GameController's statics are shared: one test at a time, each from a reset.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class ScriptTests
 {
-	public JobTests()
+	public ScriptTests()
 	{
 		Road.Basics(1);
 		Boy.isJumping = false;
